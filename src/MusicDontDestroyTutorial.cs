@@ -17,7 +17,7 @@ public class MusicDontDestroyTutorial : MonoBehaviour {
 		} else {
 			DontDestroyOnLoad (gameObject); 
 		}
-		if (Application.loadedLevelName == "breathTutorial"){
+		if (Application.loadedLevelName == "breatheTutorial"){
 			MasterAudio = GameObject.Find("Music");
 			MasterAudio.GetComponent<AudioSource>().volume = 0.65f;
 		}
