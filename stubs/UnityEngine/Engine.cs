@@ -17,7 +17,6 @@ namespace UnityEngine
 		public static readonly HashSet<string> keys = new HashSet<string>();
 		public static bool mouse, quit;
 		public static int frame;
-		internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly List<(GameObject obj, float due)> destroys = new List<(GameObject, float)>();
@@ -35,7 +34,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject o in objects.ToArray())
 				o.destroyed = true;
-			objects.Clear(); behaviours.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear();
+			objects.Clear(); routines.Clear(); invokes.Clear(); destroys.Clear();
 			output.Clear(); prefs.Clear(); drawn.Clear(); keys.Clear(); overlaps.Clear();
 			mouse = quit = false;
 			frame = 0;
@@ -51,11 +50,7 @@ namespace UnityEngine
 		public static GameObject MakePrefab(GameObject obj)
 		{
 			foreach (Transform t in obj.transform.Subtree())
-			{
-				t.gameObject.prefab = true;
 				objects.Remove(t.gameObject);
-				behaviours.RemoveAll(b => b.gameObject == t.gameObject);
-			}
 			return obj;
 		}
 
@@ -69,7 +64,7 @@ namespace UnityEngine
 			Input.keysBefore = Input.keys;
 			Input.keys = new HashSet<string>(keys);
 
-			foreach (MonoBehaviour b in behaviours.ToArray())
+			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started && b.enabled && b.gameObject.activeInHierarchy && b)
 				{
 					b.started = true;
@@ -110,23 +105,22 @@ namespace UnityEngine
 					Kill(o);
 			Application.loadedLevelName = scene;
 			SceneManagement.SceneManager.loader(scene);
-			foreach (MonoBehaviour b in behaviours.ToArray())
+			foreach (MonoBehaviour b in Behaviours())
 				if (b.gameObject.activeInHierarchy && b)
 					b.Send("OnLevelWasLoaded", 0);
 		}
 
+		/// <summary>The behaviours in the order their objects and components were created.</summary>
+		static MonoBehaviour[] Behaviours() => objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
+
 		static void Call(string message)
 		{
-			foreach (MonoBehaviour b in behaviours.ToArray())
+			foreach (MonoBehaviour b in Behaviours())
 				if (b.started && b.enabled && b.gameObject.activeInHierarchy && b)
 					b.Send(message);
 		}
 
-		internal static void Add(MonoBehaviour b)
-		{
-			behaviours.Add(b);
-			b.Send("Awake");
-		}
+		internal static void Awake(MonoBehaviour b) => b.Send("Awake");
 
 		static void Kill(GameObject obj)
 		{
@@ -136,7 +130,6 @@ namespace UnityEngine
 				GameObject o = t.gameObject;
 				o.destroyed = true;
 				objects.Remove(o);
-				behaviours.RemoveAll(b => b.gameObject == o);
 				routines.RemoveAll(r => r.owner.gameObject == o);
 				invokes.RemoveAll(i => i.owner.gameObject == o);
 			}
@@ -154,7 +147,7 @@ namespace UnityEngine
 							f.SetValue(to, Remap(f.GetValue(from), map));
 			foreach (var (_, to) in made)
 				if (to is MonoBehaviour b)
-					Add(b);
+					Awake(b);
 			return copy;
 		}
 

@@ -9,8 +9,9 @@ namespace UnityEngine
 {
 	public class Object
 	{
-		public string name;
+		string objectName;
 		internal virtual bool Alive => true;
+		public virtual string name { get => objectName; set => objectName = value; }
 
 		public static bool operator ==(Object a, Object b) => ReferenceEquals(a is { Alive: true } ? a : null, b is { Alive: true } ? b : null);
 		public static bool operator !=(Object a, Object b) => !(a == b);
@@ -37,7 +38,7 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public Transform transform;
 		public bool activeSelf = true;
-		internal bool kept, destroyed, prefab;
+		internal bool kept, destroyed;
 		internal readonly List<Component> components = new List<Component>();
 		internal override bool Alive => !destroyed;
 
@@ -74,8 +75,8 @@ namespace UnityEngine
 		{
 			T c = new T { gameObject = this };
 			components.Add(c);
-			if (c is MonoBehaviour b && !prefab)
-				Engine.Add(b);
+			if (c is MonoBehaviour b)
+				Engine.Awake(b);
 			return c;
 		}
 
@@ -87,6 +88,7 @@ namespace UnityEngine
 	{
 		[NonSerialized] public GameObject gameObject;
 		internal override bool Alive => gameObject is { destroyed: false };
+		public override string name { get => gameObject.name; set => gameObject.name = value; }
 		public Transform transform => gameObject.transform;
 		public string tag => gameObject.tag;
 		public T GetComponent<T>() where T : class => gameObject.GetComponent<T>();
