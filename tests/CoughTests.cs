@@ -22,20 +22,16 @@ public class CoughTests
 	}
 
 	[Fact]
-	public void HitsAndMissesOverThreeTriesClearPollutionThenSpitAndGoToTheCalendar()
+	public void HitsAndMissesOverThreeTriesThenTheSpitForTheHitsAndTheCalendar()
 	{
-		Breath.StickPollution(5);
-		int stuck = Breath.Stuck.Length;
-		Application.LoadLevel("Cough");
+		Play.Begin("Cough");
 		Game.Do("wait 0.1");
-		Assert.Equal("Cough", Play.Scene);
 		ClickOnGoal();
 		Assert.Equal(1, Phlem.ishoc);
 		Assert.NotNull(Play.Find("Try1"));
 		Assert.NotNull(Play.Find("Lougie1SFX"));
 		Assert.Equal(Color.yellow, Phlem.target.GetComponent<Renderer>().material.color);
 		Game.Do("wait 1.6");
-		Assert.InRange(Breath.Stuck.Count(p => p.transform.parent != null), 0, stuck - 1);
 		Assert.Equal(Color.cyan, Phlem.target.GetComponent<Renderer>().material.color);
 		Assert.True(Play.Until(() => Gap > 2, 3));
 		Game.Do("click");
@@ -48,6 +44,30 @@ public class CoughTests
 		Assert.True(Play.Until(() => Play.Count("Spit2(Clone)") == 1, 2));
 		Assert.Equal(0, Play.Count("Spit1(Clone)") + Play.Count("Spit3(Clone)"));
 		Assert.True(Play.Until(() => Play.Scene == "VacationCounter", 5));
+	}
+
+	[Theory]
+	[InlineData(1, new[] { 0 })]
+	[InlineData(2, new[] { 3, 4 })]
+	[InlineData(3, new[] { 1, 2, 3, 4 })]
+	public void AHitClearsStuckPollutionOnTheChancesOfItsTry(int hitOn, int[] clearing)
+	{
+		Breath.StickPollution(5);
+		Application.LoadLevel("Cough");
+		Game.Do("wait 0.1");
+		for (int i = 1; i < hitOn; i++)
+		{
+			Assert.True(Play.Until(() => Gap > 2, 3));
+			Game.Do("click");
+			Game.Do("wait 1.6");
+		}
+		ClickOnGoal();
+		Assert.Equal(1, Phlem.ishoc);
+		Game.Do("wait 1");
+		pollutionsavedBehavior[] cleared = Breath.Stuck.Select(p => p.GetComponent<pollutionsavedBehavior>()).Where(p => p.transform.parent == null).ToArray();
+		Assert.NotEmpty(cleared);
+		Assert.All(cleared, p => Assert.Contains(p.chance, clearing));
+		Assert.All(cleared, p => Assert.Equal("pollutionremoved", p.GetComponent<Animation>().clip));
 	}
 
 	[Fact]
