@@ -16,7 +16,7 @@ namespace UnityEngine
 		public static readonly List<(Rect rect, Color color)> drawn = new List<(Rect, Color)>();
 		public static readonly HashSet<string> keys = new HashSet<string>();
 		public static bool mouse, quit;
-		public static int frame;
+		internal static int frame;
 		internal static readonly List<Coroutine> routines = new List<Coroutine>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly List<(GameObject obj, float due)> destroys = new List<(GameObject, float)>();

@@ -13,7 +13,7 @@ namespace UnityEngine
 		public static float timeScale { get; set; } = 1;
 	}
 
-	public enum KeyCode { Space, Escape }
+	public enum KeyCode { Escape }
 
 	public static class Input
 	{
