@@ -48,4 +48,20 @@ public class ParticleTests
 		Assert.Same(keeper, Play.Find("Keeper(Clone)"));
 		Assert.Equal(stuck, Stuck.Length);
 	}
+
+	[Fact]
+	public void TheKeeperIsReusedTheNextDayAndDroppedWhenTheDayIsLost()
+	{
+		Breath.StickPollution(0);
+		int stuck = Stuck.Length;
+		Application.LoadLevel("breathe");
+		Game.Do("wait 0.1");
+		Assert.Equal(1, Play.Count("Keeper(Clone)"));
+		Assert.Null(Play.Find("Loader"));
+		Assert.Equal(stuck, Stuck.Length);
+		Application.LoadLevel("End");
+		Game.Do("wait 0.1");
+		Assert.Equal(0, Play.Count("Keeper(Clone)"));
+		Assert.Empty(Stuck);
+	}
 }

@@ -143,7 +143,7 @@ namespace UnityEngine
 			foreach (var (from, to) in made)
 				for (Type t = from.GetType(); t != typeof(Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						if (!f.IsNotSerialized && !f.IsInitOnly)
+						if (!f.IsDefined(typeof(NonSerializedAttribute)) && !f.IsInitOnly)
 							f.SetValue(to, Remap(f.GetValue(from), map));
 			foreach (var (_, to) in made)
 				if (to is MonoBehaviour b)
