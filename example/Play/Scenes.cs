@@ -8,7 +8,7 @@ using UnityEngine.UI;
 /// </summary>
 public static class Scenes
 {
-	static GameObject oxygen, pollution, stuckPollution, keeper, music, puff, tutorialKeeper;
+	static GameObject oxygen, pollution, keeper, music, puff, tutorialKeeper;
 	static GameObject[] spits;
 
 	static GameObject Make(string name, GameObject parent = null, float x = 0, float y = 0, bool active = true)
@@ -59,10 +59,9 @@ public static class Scenes
 		oxygen = Make("Oxygen");
 		Collide(oxygen, .25f, true, true);
 		oxygen.AddComponent<particleBehavior>().prefab = Prefab(healthPlus);
-		stuckPollution = Prefab(Stuck());
 		pollution = Make("Pollution");
 		Collide(pollution, .25f, false, true);
-		pollution.AddComponent<pollutionBehavior>().prefab = stuckPollution;
+		pollution.AddComponent<pollutionBehavior>().prefab = Prefab(Stuck());
 		keeper = Make("Keeper");
 		keeper.AddComponent<nodestroy>();
 		music = Make("Music");
@@ -157,7 +156,7 @@ public static class Scenes
 				canvas.AddComponent<MenuButton>().Menu = Make("PauseMenu", canvas);
 				break;
 			case "Cough":
-				Phlem phlem = CoughGame(gameManager, gameManager.AddComponent<Phlem>());
+				Phlem phlem = CoughGame(gameManager.AddComponent<Phlem>());
 				gameManager.AddComponent<GirlHealth>().girl = phlem.girl;
 				GameObject bar = Make("CoughBar");
 				Cough cough = bar.AddComponent<Cough>();
@@ -225,7 +224,7 @@ public static class Scenes
 				Phlem game = gameManager.AddComponent<Phlem>();
 				game.tutorial = true;
 				gameManager.AddComponent<FadeTransition>().fadeOutTexture = new Texture2D();
-				CoughGame(gameManager, game);
+				CoughGame(game);
 				// The pointer starts opposite the target, so it stops there only once it has turned.
 				game.rotatePoint.transform.eulerAngles = new Vector3(0, 0, 180);
 				lesson.GameManager = gameManager;
@@ -311,7 +310,7 @@ public static class Scenes
 	}
 
 	/// <summary>The cough mini-game's pointer, goal, tries and sounds, shared by Cough and CoughTutorial.</summary>
-	static Phlem CoughGame(GameObject gameManager, Phlem p)
+	static Phlem CoughGame(Phlem p)
 	{
 		p.rotatePoint = Make("RotatePoint");
 		p.icon = Make("Icon", p.rotatePoint, 0, 3);
