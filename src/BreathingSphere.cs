@@ -58,6 +58,7 @@ public class BreathingSphere : MonoBehaviour {
 	private float timer_for_double_click;
 	public int hypercounter;
 	private float delay = 0.5f;
+	private bool ending;
 
 
 	void Start () {
@@ -106,9 +107,11 @@ public class BreathingSphere : MonoBehaviour {
 		
 			health = 0;
 
-			// This is called every frame while health is at or below zero, so EndGame can start
-			// more than once.
-			StartCoroutine(EndGame(0f));  // Basic framework for checking player health
+			// Health stays below zero on the following frames, so ending keeps EndGame to one start.
+			if (!ending) {
+				StartCoroutine(EndGame(0f));  // Basic framework for checking player health
+				ending = true;
+			}
 		}
 
 		if (health <50){
@@ -235,7 +238,7 @@ public class BreathingSphere : MonoBehaviour {
 			finishedBlowing = false;
 			
 			//Add air to lungs
-			lung.gameObject.transform.localScale += new Vector3 (speedinhale * Time.deltaTime, 1f, speedinhale * Time.deltaTime);
+			lung.gameObject.transform.localScale += new Vector3 (speedinhale * Time.deltaTime, 0f, speedinhale * Time.deltaTime);
 			
 			//Stop expanding once you reach the maximum expansion
 			if (lung.gameObject.transform.localScale.x > maxDistance) {
@@ -293,7 +296,7 @@ public class BreathingSphere : MonoBehaviour {
 			blowoutEffect.SetActive(true);
 			
 			//Remove air from lungs
-			lung.gameObject.transform.localScale += new Vector3 (-speedexhale * Time.deltaTime, 1f, -speedexhale * Time.deltaTime);
+			lung.gameObject.transform.localScale += new Vector3 (-speedexhale * Time.deltaTime, 0f, -speedexhale * Time.deltaTime);
 			
 			// Two is the resting lung width, the same value Start sets; reaching it clears
 			// overload so a new breath can begin.
@@ -341,8 +344,7 @@ public class BreathingSphere : MonoBehaviour {
 		yield return new WaitForSeconds (sec);
 
 		GameObject.Find ("AmbientSFX").GetComponent<AudioFade> ().fadeoutAudio = true;
-		// BeginFade returns the fade speed, and that speed is used here as the wait time in
-		// seconds.
+		// BeginFade returns how long the fade takes, so the scene loads once the screen is dark.
 		float fadeTime = GameObject.Find ("GameManager").GetComponent<FadeIn>().BeginFade (1);
 		yield return new WaitForSeconds(fadeTime);
 		Application.LoadLevel ("End");

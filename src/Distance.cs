@@ -9,6 +9,7 @@ public class Distance : MonoBehaviour {
 	public bool PolluteCount;
 
 	public GameObject bellSFX;
+	private bool onetime;
 	void Start () {
 
 				icon.transform.localPosition = new Vector3 (-1, 0, 0); 
@@ -22,13 +23,13 @@ public class Distance : MonoBehaviour {
 			// second.
 			speed = (.25f + gameManager.gameObject.GetComponent<BreathingSphere> ().health / 100);
 			
-			icon.transform.Translate (Vector3.right * ((speed) / 6) * Time.deltaTime);
-
 			if (gameManager.gameObject.GetComponent<BreathingSphere> ().health <= 0) {
 				speed = 0;
 			}
-				// Once past 10 the icon is pinned there and Startlevel starts every frame, so
-				// several copies can run.
+
+			icon.transform.Translate (Vector3.right * ((speed) / 6) * Time.deltaTime);
+
+				// Once past 10 the icon is pinned there; onetime starts Startlevel only once.
 				if (icon.transform.localPosition.x > 10) {
 
 			bellSFX.SetActive(true);
@@ -36,7 +37,10 @@ public class Distance : MonoBehaviour {
 
 			// Health is saved so the next scene can read it.
 			PlayerPrefs.SetFloat("healthcounter", gameManager.GetComponent<BreathingSphere>().health);
-			StartCoroutine(Startlevel(1));
+			if (!onetime) {
+				StartCoroutine(Startlevel(1));
+				onetime = true;
+			}
 			
 						}
 

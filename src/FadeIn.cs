@@ -23,9 +23,8 @@ public class FadeIn : MonoBehaviour {
 	
 	public float BeginFade(int direction)	{		
 		fadeDir = direction;		
-		// The value returned is the fade speed, not a duration; callers wait this many seconds,
-		// which equals a full fade only when fadeSpeed is 1.
-		return (fadeSpeed);	
+		// The value returned is how long a full fade takes in this direction; callers wait it.
+		return (1 / (fadeSpeed * direction));	
 	}
 	
 	void OnLevelWasLoaded()

@@ -35,6 +35,7 @@ public class Phlem : MonoBehaviour {
 	public GameObject girl;
 
 	private bool onetime = false;
+	private bool onetimelevel = false;
 
 
 	public GameObject lougie1SFX;
@@ -148,10 +149,11 @@ public class Phlem : MonoBehaviour {
 
 		if (overload == false) {
 			if (freeze == true) {
-				if (TimesTried == 3) {
-					// This runs every frame while frozen after the third try, so Startlevel may be
-					// started more than once; onetime keeps the projectile to a single spawn.
+				if (TimesTried == 3 && onetimelevel == false) {
+					// This is reached every frame while frozen after the third try; onetimelevel
+					// starts Startlevel once.
 					StartCoroutine (Startlevel (1f));
+					onetimelevel = true;
 				}
 			}
 		}

@@ -58,7 +58,7 @@ public class Texttyper : MonoBehaviour {
 		Counter.text = text;
 
 		if (Input.GetMouseButtonDown (0)) {
-			if(isfinished == true){
+			if(isfinished == true && gonext == false){
 				gonext = true;
 
 				StartCoroutine (EndGame (0f));

@@ -452,13 +452,17 @@ public class Tutorial : MonoBehaviour {
 					clicked5=3;
 				}
 			}
-			// Reaching x = 10 ends the tutorial; Logic is started every frame from then on, and
-			// each run loads CoughTutorial after the fade.
+			// Reaching x = 10 ends the tutorial; onetime4 starts Logic once, which loads
+			// CoughTutorial after the fade.
 			if (icon.transform.localPosition.x >= 10f) {
 				instructions.text = string.Empty;
 				icon.transform.localPosition = new Vector3(10f,0f,0f);
 				bellSFX.SetActive(true);
-				StartCoroutine (Logic (0f));
+				if(!onetime4)
+				{
+					StartCoroutine (Logic (0f));
+					onetime4 = true;
+				}
 			}
 
 			if (clicked5== 0)

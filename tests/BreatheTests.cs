@@ -14,11 +14,13 @@ public class BreatheTests
 		Game.Do("wait 0.1");
 		Game.Do("hold 1");
 		Assert.InRange(Lung, 5, 6);
+		Assert.Equal(1, Play.Find("Lung").transform.localScale.y);
 		Game.Do("hold 1");
 		Assert.InRange(Lung, 7.96f, 8);
 		Assert.Equal(0, Sphere.timescoughed);
 		Game.Do("wait 1");
 		Assert.InRange(Lung, 5.5f, 6.5f);
+		Assert.Equal(1, Play.Find("Lung").transform.localScale.y);
 		Game.Do("wait 2.5");
 		Assert.Equal(2, Lung);
 	}

@@ -71,7 +71,7 @@ public class CoughTests
 	}
 
 	[Fact]
-	public void AClickOffTheGoalShowsOnlyWrong()
+	public void AClickOffTheGoalShowsOnlyWrongAndThreeMissesEndTheDayOnce()
 	{
 		Play.Begin("Cough");
 		Game.Do("wait 0.1");
@@ -81,6 +81,16 @@ public class CoughTests
 		Assert.Null(Play.Find("Try1"));
 		Assert.Equal(0, Phlem.ishoc);
 		Assert.False(Phlem.overload);
+		for (int i = 2; i <= 3; i++)
+		{
+			Game.Do("wait 1.6");
+			Assert.True(Play.Until(() => Gap > 2, 6));
+			Game.Do("click");
+		}
+		Assert.NotNull(Play.Find("Wrong3"));
+		Game.Do("wait 1.6");
+		Assert.Equal(1, Engine.Running(Phlem));
+		Assert.True(Play.Until(() => Play.Scene == "VacationCounter", 3));
 	}
 }
 

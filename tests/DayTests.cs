@@ -18,7 +18,7 @@ public class DayTests
 		Assert.Equal(weather, PlayerPrefs.GetInt("CurrentWeather"));
 		Assert.Equal(weather == 1, Play.Find("Smog2") != null);
 		Assert.Equal(weather == 2, Play.Find("Smog3") != null);
-		Assert.True(Play.Until(() => Play.Scene == "breathe", 6));
+		Assert.True(Play.Until(() => Play.Scene == "breathe", 7));
 		Game.Do("wait 0.1");
 		Assert.Equal(weather > 0, Play.Find("Mask") != null);
 		Assert.Equal(weather == 1, Play.Find("Smog2") != null);
@@ -32,6 +32,6 @@ public class DayTests
 	{
 		Play.Begin("Skyline");
 		Game.Do("click");
-		Assert.True(Play.Until(() => Play.Scene == "breathe", 1));
+		Assert.True(Play.Until(() => Play.Scene == "breathe", 1.5f));
 	}
 }

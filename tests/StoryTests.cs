@@ -17,7 +17,7 @@ public class StoryTests
 		Game.Do("wait 0.5");
 		Assert.Equal("StartTitles", Play.Scene);
 		Game.Do("click");
-		Assert.True(Play.Until(() => Play.Scene == "Skyline", 1));
+		Assert.True(Play.Until(() => Play.Scene == "Skyline", 1.5f));
 		Game.Do("wait 0.1");
 		Assert.Equal(5, PlayerPrefs.GetInt("VacationDays"));
 	}
@@ -30,6 +30,6 @@ public class StoryTests
 		Game.Do("click");
 		Assert.StartsWith("Air pollution is a daily reality", Play.Find<Text>("Story").text);
 		Game.Do("click");
-		Assert.True(Play.Until(() => Play.Scene == "Menu", 1));
+		Assert.True(Play.Until(() => Play.Scene == "Menu", 1.5f));
 	}
 }

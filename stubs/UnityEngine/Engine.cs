@@ -46,6 +46,9 @@ namespace UnityEngine
 			GUI.color = Color.white;
 		}
 
+		/// <summary>How many coroutines the behaviour has running.</summary>
+		public static int Running(MonoBehaviour owner) => routines.Count(r => r.owner == owner);
+
 		/// <summary>Takes the object and its children out of the scene: it never updates and Find never sees it.</summary>
 		public static GameObject MakePrefab(GameObject obj)
 		{
