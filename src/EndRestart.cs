@@ -77,12 +77,12 @@ public class EndRestart : MonoBehaviour {
 		if (onetime == false){
 			// The copy is renamed so GameObject.Find("Music") in other scripts finds it without
 			// the clone suffix.
-			GameObject ko = Instantiate (Music, new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+			GameObject ko = Instantiate (Music, new Vector3(0f, 0f, 0f), Quaternion.identity);
 			ko.name = "Music";
 			
 			onetime = true;
 		}
-		float fadeTime = GameObject.Find ("GameManager").GetComponent<FadeIn>().BeginFade (1);
+		GameObject.Find ("GameManager").GetComponent<FadeIn>().BeginFade (1);
 		
 		// The incremented count is saved back, so each restart adds one day.
 		PlayerPrefs.SetInt ("VacationDays", daysleft);

@@ -38,7 +38,7 @@ public class Winanimation : MonoBehaviour {
 		Scene3.SetActive (true);
 
 		yield return new WaitForSeconds (10);
-		float fadeTime = GameObject.Find ("GameManager").GetComponent<FadeIn>().BeginFade (1);
+		GameObject.Find ("GameManager").GetComponent<FadeIn>().BeginFade (1);
 		// Waits a fixed 3 s rather than the returned fade time before the titles load.
 		yield return new WaitForSeconds (3);
 		Application.LoadLevel ("WinTitles");

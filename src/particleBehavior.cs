@@ -40,7 +40,7 @@ public class particleBehavior : MonoBehaviour {
 	//if the particle overlaps with the trigger, then add health!
 		void OnTriggerEnter2D(Collider2D other){
 				if (other.gameObject.tag == "core") {
-			GameObject clone = Instantiate(prefab, transform.position, transform.rotation) as GameObject;
+			Instantiate(prefab, transform.position, transform.rotation);
 			// Touching the core spawns the effect prefab and gives health, then removes the
 			// particle.
 			gameManager.gameObject.GetComponent<BreathingSphere>().addHealth();

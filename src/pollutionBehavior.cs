@@ -40,7 +40,7 @@ public class pollutionBehavior : MonoBehaviour {
 	//if the particle overlaps with the trigger, then instantiate object
 	void OnTriggerEnter2D(Collider2D other){
 		if (other.gameObject.tag == "lungs") {
-			GameObject clone = Instantiate(prefab, transform.position, transform.rotation) as GameObject;
+			GameObject clone = Instantiate(prefab, transform.position, transform.rotation);
 			// Stuck pollution is parented to the Keeper so it persists with it across scenes.
 			clone.transform.parent = keeper.transform;
 			Destroy(gameObject);
@@ -58,7 +58,7 @@ public class pollutionBehavior : MonoBehaviour {
 	void OnCollisionEnter2D(Collision2D other){
 		if (other.gameObject.tag == "pollute") {
 
-			GameObject clone = Instantiate(prefab, transform.position, transform.rotation) as GameObject;
+			GameObject clone = Instantiate(prefab, transform.position, transform.rotation);
 			// Sticking to existing pollution lets clumps grow on the lung.
 			clone.transform.parent = other.transform;
 			Destroy(gameObject);
