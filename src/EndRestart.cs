@@ -77,8 +77,8 @@ public class EndRestart : MonoBehaviour {
 		if (onetime == false){
 			// The copy is renamed so GameObject.Find("Music") in other scripts finds it without
 			// the clone suffix.
-			GameObject ko = Instantiate (Music, new Vector3(0f, 0f, 0f), Quaternion.identity);
-			ko.name = "Music";
+			GameObject musicCopy = Instantiate (Music, new Vector3(0f, 0f, 0f), Quaternion.identity);
+			musicCopy.name = "Music";
 			
 			onetime = true;
 		}

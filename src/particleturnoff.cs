@@ -15,10 +15,10 @@ public class particleturnoff : MonoBehaviour {
 	void Update () {
 		// A new coroutine starts every frame; the first to finish deactivates the object, which
 		// stops the rest.
-		StartCoroutine(Startlevel(3f));
+		StartCoroutine(TurnOff(3f));
 	}
 
-	IEnumerator Startlevel(float sec) {
+	IEnumerator TurnOff(float sec) {
 		yield return new WaitForSeconds(sec); 
 		gameObject.SetActive(false);
 	}
