@@ -36,8 +36,8 @@ public class Texttyper : MonoBehaviour {
 
 	IEnumerator TypeText () {
 		foreach (char letter in message.ToCharArray()) {
-			// isfinished is true between letters too, so a click mid-typing can start EndGame
-			// early.
+			// isfinished is set back to false before each letter, so it stays true only after the
+			// last one.
 			isfinished = false;
 			text += letter;
 			if (sound)
